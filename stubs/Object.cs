@@ -67,7 +67,7 @@ namespace UnityEngine
 
 		public bool activeSelf => active;
 
-		public bool activeInHierarchy => active && (transform.parentTransform is null || transform.parentTransform.gameObject.activeInHierarchy);
+		internal bool activeInHierarchy => active && (transform.parentTransform is null || transform.parentTransform.gameObject.activeInHierarchy);
 
 		/// <summary>
 		/// In the scene: neither removed nor under a prefab, which the host keeps out of it.
@@ -146,7 +146,7 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		[NonSerialized] internal Transform parentTransform;
-		public Vector3 localPosition;
+		internal Vector3 localPosition;
 		public Quaternion rotation = Quaternion.identity;
 
 		public Vector3 position

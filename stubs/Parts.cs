@@ -34,7 +34,6 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		public float pitch = 1;
 		public bool isPlaying;
 

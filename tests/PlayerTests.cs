@@ -16,6 +16,9 @@ public class WalkingTests : Frames
 		Stick(1, 0, 1);
 		Assert.Equal(4, player.transform.position.x, 1);
 		Assert.Equal(1, player.ani.GetFloat("AxisX"));
+		Assert.False(player.ani.GetBool("Stop"));
+		Run(1f / 60);
+		Assert.True(player.ani.GetBool("Stop"));
 		Assert.Same(player.right, player.posi);
 		Assert.Equal(new[] { true, false, false, false }, player.searchArea.Select(a => a.enabled));
 	}
