@@ -63,6 +63,8 @@ public static class Scenes
 
 	static void Room()
 	{
+		// As a scene's layer settings would: shots pass through the search and attack areas and
+		// each other.
 		Physics2D.IgnoreLayerCollision(SensorLayer, ShotLayer);
 		Physics2D.IgnoreLayerCollision(ShotLayer, ShotLayer);
 		var message = Make("Message");

@@ -45,13 +45,9 @@ namespace UnityEngine
 			Triggers();
 			foreach (var s in Scripts())
 				if (s.started && s.enabled && Live(s)) Call(s, "Update");
-			var dueInvokes = invokes.Where(i => i.due <= now).OrderBy(i => i.due).ToList();
-			invokes.RemoveAll(i => i.due <= now);
-			foreach (var i in dueInvokes)
+			foreach (var i in TakeDue(invokes, i => i.due))
 				if (i.script != null) Call(i.script, i.method);
-			var dueRemovals = delayed.Where(d => d.due <= now).ToList();
-			delayed.RemoveAll(d => d.due <= now);
-			foreach (var d in dueRemovals) Remove(d.target);
+			foreach (var d in TakeDue(delayed, d => d.due)) Remove(d.target);
 			if (sceneToLoad != null)
 			{
 				var name = sceneToLoad;
@@ -96,6 +92,13 @@ namespace UnityEngine
 			Input.keys = new Buttons();
 			CrossPlatformInputManager.buttons = new Buttons();
 			CrossPlatformInputManager.axes.Clear();
+		}
+
+		static List<T> TakeDue<T>(List<T> list, Func<T, double> due)
+		{
+			var ready = list.Where(x => due(x) <= now).OrderBy(due).ToList();
+			list.RemoveAll(x => due(x) <= now);
+			return ready;
 		}
 
 		static List<MonoBehaviour> Scripts() =>
@@ -188,11 +191,7 @@ namespace UnityEngine
 			if (target is GameObject o)
 			{
 				foreach (var child in objects.Where(c => c.transform.parentTransform?.go == o).ToList()) Remove(child);
-				foreach (var part in o.components.ToList())
-				{
-					if (part is MonoBehaviour s && s.awoken) Call(s, "OnDestroy");
-					part.destroyed = true;
-				}
+				foreach (var part in o.components.ToList()) Remove(part);
 				o.destroyed = true;
 				objects.Remove(o);
 			}
