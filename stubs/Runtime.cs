@@ -126,6 +126,8 @@ namespace UnityEngine
 
 		static void Set(string key, object value)
 		{
+			// Scripts write some keys every frame; an unchanged value is not written again.
+			if (values.TryGetValue(key, out var old) && old.Equals(value)) return;
 			values[key] = value;
 			Write();
 		}
