@@ -10,6 +10,7 @@ using UnityStandardAssets.CrossPlatformInput;
 public static class Program
 {
 	const float Frame = 1f / 60;
+	static bool loaded;
 
 	public static void Main()
 	{
@@ -19,6 +20,7 @@ public static class Program
 		{
 			Console.WriteLine("-- scene " + name);
 			Scenes.Build(name);
+			loaded = true;
 		};
 		Application.LoadLevel("title2");
 		// One frame loads the title, the next wakes its scripts.
@@ -89,9 +91,12 @@ public static class Program
 	{
 		for (int i = 0; i < Math.Round(seconds / Frame); i++)
 		{
+			loaded = false;
 			Engine.Step(Frame);
 			Scenes.Animate();
 		}
+		// A scene loaded in the last frame starts its scripts in the next, before its status shows.
+		if (loaded) Run(Frame);
 	}
 
 	static string Position(string name, GameObject o) => o == null ? "" :

@@ -189,14 +189,20 @@ public static class Scenes
 		exit.Playerrotation = "RIGHT";
 		exit.otonotane = Otonotane();
 
-		buttons["action"] = _ => points.ForEach(p => p.Action());
+		buttons["action"] = _ =>
+		{
+			if (!actionButton.activeSelf) Debug.Log("The action button is hidden: nothing is in reach.");
+			else points.ForEach(p => p.Action());
+		};
 		buttons["use"] = n =>
 		{
+			if (!Shows(items.ItemPanels, n)) return;
 			use.ItempanelClick(int.Parse(n));
 			use.ItemTukauClick();
 		};
 		buttons["equip"] = n =>
 		{
+			if (!Shows(items.ItemPanels, n)) return;
 			equip.ItempanelClick(int.Parse(n));
 			equip.ItemSoubiClick();
 		};
@@ -207,6 +213,18 @@ public static class Scenes
 		buttons["X"] = _ => player.X();
 		buttons["Y"] = _ => player.Y();
 		buttons["XY"] = _ => player.XY();
+	}
+
+	/// <summary>
+	/// Whether the item menu shows item n's panel, which the player presses; says why not otherwise.
+	/// </summary>
+	static bool Shows(GameObject[] panels, string n)
+	{
+		int i = int.Parse(n);
+		if (i < 0 || i >= panels.Length) Debug.Log("There is no item " + i + ": the item menu holds items 0 to 8.");
+		else if (!panels[i].activeSelf) Debug.Log("Item panel " + i + " is hidden: no item " + i + " is held.");
+		else return true;
+		return false;
 	}
 
 	/// <summary>
