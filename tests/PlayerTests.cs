@@ -416,6 +416,7 @@ public class InventoryTests : Frames
 	public void TheEquippedLightTurnsOnWhenUsedAndOffWhenUnequipped()
 	{
 		PlayerPrefs.SetInt("ItemNum7", 1);
+		PlayerPrefs.SetInt("ItemNum0", 1);
 		Room(0, -5, "DOWN");
 		var light = Put<LightOnOff>("Light");
 		light.script = Find<PlayerItems>("Player");
