@@ -196,14 +196,16 @@ public static class Scenes
 		};
 		buttons["use"] = n =>
 		{
-			if (!Shows(items.ItemPanels, n)) return;
-			use.ItempanelClick(int.Parse(n));
+			int i = int.Parse(n);
+			if (!Shows(items.ItemPanels, i)) return;
+			use.ItempanelClick(i);
 			use.ItemTukauClick();
 		};
 		buttons["equip"] = n =>
 		{
-			if (!Shows(items.ItemPanels, n)) return;
-			equip.ItempanelClick(int.Parse(n));
+			int i = int.Parse(n);
+			if (!Shows(items.ItemPanels, i)) return;
+			equip.ItempanelClick(i);
 			equip.ItemSoubiClick();
 		};
 		buttons["soubi"] = _ => useEquipped.ItemTukauClick();
@@ -216,11 +218,10 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// Whether the item menu shows item n's panel, which the player presses; says why not otherwise.
+	/// Whether the item menu shows item i's panel, which the player presses; says why not otherwise.
 	/// </summary>
-	static bool Shows(GameObject[] panels, string n)
+	static bool Shows(GameObject[] panels, int i)
 	{
-		int i = int.Parse(n);
 		if (i < 0 || i >= panels.Length) Debug.Log("There is no item " + i + ": the item menu holds items 0 to 8.");
 		else if (!panels[i].activeSelf) Debug.Log("Item panel " + i + " is hidden: no item " + i + " is held.");
 		else return true;
