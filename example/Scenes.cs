@@ -197,6 +197,7 @@ public static class Scenes
 		buttons["use"] = n =>
 		{
 			int i = int.Parse(n);
+			items.ItemCheck();
 			if (!Shows(items.ItemPanels, i)) return;
 			use.ItempanelClick(i);
 			use.ItemTukauClick();
@@ -204,6 +205,7 @@ public static class Scenes
 		buttons["equip"] = n =>
 		{
 			int i = int.Parse(n);
+			items.ItemCheck();
 			if (!Shows(items.ItemPanels, i)) return;
 			equip.ItempanelClick(i);
 			equip.ItemSoubiClick();
