@@ -26,7 +26,7 @@ public class Enemy : MonoBehaviour {
 	bool Stop = false;
 	float offtimer = 5f;
 
-	bool AttackStop;
+	bool AttackStop = true;
 	public float Attacktime;
 	public SpriteRenderer Esprit;
 	public Sprite[] EnemyRotation;
@@ -139,7 +139,7 @@ public class Enemy : MonoBehaviour {
 			// When Dis.x equals Dis.y neither branch runs and the animator keeps its last
 			// direction.
 			if(Dis.x > Dis.y){
-				if(Dis.x > 0){
+				if(Dis.x > -Dis.y){
 					ani.SetFloat("axisY",0);
 					ani.SetFloat("axisX",1);	
 				}else{
@@ -148,7 +148,7 @@ public class Enemy : MonoBehaviour {
 				}
 			}
 			else if(Dis.x < Dis.y){
-				if(Dis.y > 0){
+				if(Dis.y > -Dis.x){
 					ani.SetFloat("axisY",1);
 					ani.SetFloat("axisX",0);	
 				}else{
@@ -242,7 +242,7 @@ public class Enemy : MonoBehaviour {
 
 	void b(){
 		AttackStop=true;
-		Stop=false;
+		if(!IsInvoking("a2")) Stop=false;
 	}
 
 	/// <summary>

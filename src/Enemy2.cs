@@ -27,7 +27,7 @@ public class Enemy2 : MonoBehaviour {
 	bool Stop = false;
 	float offtimer = 5f;
 	
-	bool AttackStop;
+	bool AttackStop = true;
 	public float Attacktime;
 	float Attacktimer = 0;
 	public SpriteRenderer Esprit;
@@ -141,7 +141,7 @@ public class Enemy2 : MonoBehaviour {
 			}
 			// Ties between Dis.x and Dis.y leave the animator direction unchanged.
 			if(Dis.x > Dis.y){
-				if(Dis.x > 0){
+				if(Dis.x > -Dis.y){
 					ani.SetFloat("axisY",0);
 					ani.SetFloat("axisX",1);	
 				}else{
@@ -150,7 +150,7 @@ public class Enemy2 : MonoBehaviour {
 				}
 			}
 			else if(Dis.x < Dis.y){
-				if(Dis.y > 0){
+				if(Dis.y > -Dis.x){
 					ani.SetFloat("axisY",1);
 					ani.SetFloat("axisX",0);	
 				}else{
@@ -246,7 +246,7 @@ public class Enemy2 : MonoBehaviour {
 	
 	void b(){
 		AttackStop=true;
-		Stop=false;
+		if(!IsInvoking("a2")) Stop=false;
 	}
 	
 	void OnTriggerEnter2D(Collider2D col){

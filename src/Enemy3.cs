@@ -158,7 +158,7 @@ public class Enemy3 : MonoBehaviour {
 			}
 			// Equal Dis.x and Dis.y leave the last direction in place.
 			if(Dis.x > Dis.y){
-				if(Dis.x > 0){
+				if(Dis.x > -Dis.y){
 					ani.SetFloat("axisY",0);
 					ani.SetFloat("axisX",1);	
 				}else{
@@ -167,7 +167,7 @@ public class Enemy3 : MonoBehaviour {
 				}
 			}
 			else if(Dis.x < Dis.y){
-				if(Dis.y > 0){
+				if(Dis.y > -Dis.x){
 					ani.SetFloat("axisY",1);
 					ani.SetFloat("axisX",0);	
 				}else{
@@ -289,7 +289,7 @@ public class Enemy3 : MonoBehaviour {
 
 	void b(){
 		AttackStop=true;
-		Stop=false;
+		if(!IsInvoking("a2")) Stop=false;
 	}
 	
 	void OnTriggerEnter2D(Collider2D col){

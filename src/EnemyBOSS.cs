@@ -177,7 +177,7 @@ public class EnemyBOSS :MonoBehaviour {
 			// Comparing raw components picks the facing; when Dis.x equals Dis.y no branch runs
 			// and the previous facing stays.
 			if(Dis.x > Dis.y) {  //ターゲットの方向に合わせる
-				if(Dis.x > 0) {
+				if(Dis.x > -Dis.y) {
 					ani.SetFloat ("axisY",0);
 					ani.SetFloat("axisX",1); 
 				} else {
@@ -185,7 +185,7 @@ public class EnemyBOSS :MonoBehaviour {
 					ani.SetFloat("axisX",0); 
 				}
 			} else if(Dis.x < Dis.y) {
-				if(Dis.y > 0) {
+				if(Dis.y > -Dis.x) {
 					ani.SetFloat ("axisY",1);
 					ani.SetFloat("axisX",0);
 				} else {
@@ -261,7 +261,7 @@ public class EnemyBOSS :MonoBehaviour {
 		audi.PlayOneShot(Damage_SE,5);  //ダメージ音
 		Invoke ("a",0.1f);  //元の色に戻すタイマー
 		Stop = true;  //硬直
-		// Stop is cleared after 0.1 s, which also ends any paralysis Stop early if hit during one.
+		// b clears Stop after 0.1 s, unless a paralysis still holds it until a2.
 		Invoke ("b",0.1f);  //０．１秒
 	}
 
@@ -320,7 +320,7 @@ public class EnemyBOSS :MonoBehaviour {
 	void b()
 	{
 		AttackStop = true;  //攻撃禁止状態
-		Stop = false;  //歩き戻す
+		if(!IsInvoking("a2")) Stop = false;  //歩き戻す
 	}
 	void OnTriggerEnter2D(Collider2D col){  //レイヤーチェンジ
 		if(col.tag == "LayerChange-") {

@@ -187,8 +187,7 @@ public class PlayerItems : MonoBehaviour
 				break;
 
 			case 5:
-				// Deletes the key outright, so one use removes every copy of this item.
-				PlayerPrefs.DeleteKey("ItemNum" + itemnum);
+				PlayerPrefs.SetInt("ItemNum" + itemnum, (PlayerPrefs.GetInt("ItemNum" + itemnum) - 1));
 				if (PlayerPrefs.GetInt("ItemNum" + itemnum) <= 0)
 				{
 					PlayerPrefs.DeleteKey("ItemNum" + itemnum);

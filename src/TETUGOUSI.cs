@@ -23,9 +23,12 @@ public class TETUGOUSI : MonoBehaviour {
 		// frame where they are not both active removes it.
 		if (onswich1.activeSelf == true && onswich2.activeSelf == true)
         {
-            ani.SetTrigger("on");
-            audi.Play();
-            PlayerPrefs.SetInt("FLAG" + gameObject.name, 1);
+            if (!PlayerPrefs.HasKey("FLAG" + gameObject.name))
+            {
+                ani.SetTrigger("on");
+                audi.Play();
+                PlayerPrefs.SetInt("FLAG" + gameObject.name, 1);
+            }
         }
             else if (PlayerPrefs.HasKey("FLAG" + gameObject.name))
             {

@@ -138,6 +138,8 @@ namespace UnityEngine
 		/// Calls the method after that much game time, unless this script is gone by then.
 		/// </summary>
 		public void Invoke(string methodName, float time) => Engine.invokes.Add((this, methodName, Engine.now + time));
+
+		public bool IsInvoking(string methodName) => Engine.invokes.Any(i => ReferenceEquals(i.script, this) && i.method == methodName);
 	}
 
 	/// <summary>

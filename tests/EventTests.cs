@@ -92,7 +92,7 @@ public class PuzzleTests : Frames
 
 		walker.transform.position = new Vector3(0, 0, 0);
 		Run(2f / 60);
-		Assert.Contains("on", gate.ani.triggers);
+		Assert.Equal(new[] { "on" }, gate.ani.triggers);
 		Assert.True(PlayerPrefs.HasKey("FLAGGate"));
 		walker.transform.position = new Vector3(0, 3, 0);
 		Run(2f / 60);

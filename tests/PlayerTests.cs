@@ -381,6 +381,10 @@ public class InventoryTests : Frames
 		Scenes.buttons["use"]("0");
 		Assert.False(PlayerPrefs.HasKey("ItemNum0"));
 		Assert.Null(GameObject.Find("ItemPanel0"));
+
+		PlayerPrefs.SetInt("ItemNum5", 2);
+		Scenes.buttons["use"]("5");
+		Assert.Equal(1, PlayerPrefs.GetInt("ItemNum5"));
 	}
 
 	[Fact]

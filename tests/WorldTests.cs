@@ -164,7 +164,6 @@ public class EnemyTests : Frames
 	{
 		dynamic enemy = Put<T>(name, 40, 40, "ENEMY");
 		var o = ((Component)enemy).gameObject;
-		enemy.FLAGon = flag;
 		enemy.Life = 2;
 		enemy.Attacktime = 1;
 		enemy.audi = o.AddComponent<AudioSource>();
@@ -174,8 +173,12 @@ public class EnemyTests : Frames
 		enemy.AttackPosi = Enumerable.Range(0, 4).Select(i => Scenes.Make("point" + i, 40 + i, 40)).ToArray();
 		enemy.AttackPosi[1].AddComponent<EnemyAttack>().time = 0.5f;
 		enemy.DeadEnemy = Engine.Prefab(new GameObject("DeadEnemy"));
-		enemy.EnemyAttackEffect = Engine.Prefab(new GameObject("Effect"));
-		if (typeof(T) != typeof(Enemy2))
+		if (typeof(T) != typeof(Enemy))
+		{
+			enemy.FLAGon = flag;
+			enemy.EnemyAttackEffect = Engine.Prefab(new GameObject("Effect"));
+		}
+		if (typeof(T) == typeof(Enemy3) || typeof(T) == typeof(EnemyBOSS))
 		{
 			enemy.Attacktime2 = 1;
 			enemy.EnemyRotation2 = Enumerable.Range(0, 4).Select(i => new Sprite()).ToArray();
@@ -225,6 +228,43 @@ public class EnemyTests : Frames
 			Run(2f / 60);
 			Assert.Equal(flag, PlayerPrefs.HasKey("FLAG" + name));
 			Assert.True(((Component)enemy) == null);
+			UnityEngine.Object.Destroy(GameObject.Find("Effect"));
+			Run(1f / 60);
+		}
+	}
+
+	[Fact]
+	public void EnemiesStrikeOnlyOnceAnAttackStartsFaceTheLargerOffsetAndStayStunnedThroughHits()
+	{
+		var target = Scenes.Make("Target");
+		foreach (var make in new Func<dynamic>[] { () => Monster<Enemy>("Zombie", false), () => Monster<Enemy2>("Zombie2", false), () => Monster<Enemy3>("Zombie3", false), () => Monster<EnemyBOSS>("Boss", false) })
+		{
+			var enemy = make();
+			var self = ((Component)enemy).transform;
+			enemy.Esprit.sprite = enemy.EnemyRotation[1];
+			Run(1f / 60);
+			Assert.False(((GameObject)enemy.AttackPosi[1]).GetComponent<EnemyAttack>().attackon);
+			Assert.Null(GameObject.Find("Effect"));
+
+			target.transform.position = self.position + new Vector3(-10, 1, 0);
+			enemy.SendMessage("Search", target);
+			Run(1f / 60);
+			Assert.Equal(-1, enemy.ani.GetFloat("axisX"));
+			target.transform.position = self.position + new Vector3(1, -10, 0);
+			Run(1f / 60);
+			Assert.Equal(-1, enemy.ani.GetFloat("axisY"));
+
+			enemy.Speed = 1;
+			enemy.SendMessage("AttackOn");
+			Run(0.2f);
+			enemy.SendMessage("AttackOff");
+			enemy.SendMessage("Attack2Off", SendMessageOptions.DontRequireReceiver);
+			enemy.SendMessage("SibireDamage", 0);
+			enemy.SendMessage("Damage", 0);
+			var stunned = self.position;
+			Run(2);
+			Assert.Equal(stunned, self.position);
+			UnityEngine.Object.Destroy(self.gameObject);
 			UnityEngine.Object.Destroy(GameObject.Find("Effect"));
 			Run(1f / 60);
 		}
